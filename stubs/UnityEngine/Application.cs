@@ -7,7 +7,7 @@ namespace UnityEngine
     {
         public static int targetFrameRate;
 
-        // The level is loaded at the end of the frame.
+        // The level is loaded when the next frame starts.
         public static void LoadLevel(string name)
         {
             Host.pending = name;

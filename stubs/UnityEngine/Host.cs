@@ -74,6 +74,7 @@ namespace UnityEngine
 
         public static void Frame(float deltaTime = 1f / 60)
         {
+            if (pending != null) Load(pending);
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             foreach (string message in new[] { "Start", "FixedUpdate", "Update", "LateUpdate" }) Each(message);
@@ -84,7 +85,6 @@ namespace UnityEngine
             }
             Input.down.Clear();
             Input.up.Clear();
-            if (pending != null) Load(pending);
         }
 
         // Start runs once, before the first frame of an enabled behaviour on an active object.
