@@ -6,6 +6,7 @@ using System.Linq;
 using UnityEngine;
 
 Scenes.Register();
+PhoneActivity.current.sensor = true;
 Host.Load(args.Length > 0 ? args[0] : "Menu");
 string line;
 while (!Host.quit && (line = Console.ReadLine()) != null)

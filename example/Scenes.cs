@@ -137,9 +137,8 @@ public static class Scenes
         m.arcade = Add<iOSArcade>("Arcade");
     }
 
-    static void VR()
+    public static void VR()
     {
-        PhoneActivity.current.sensor = true;
         WalkingController walking = Add<WalkingController>("Body");
         BeeSensor head = Add<BeeSensor>("Head");
         head.transform.parent = walking.transform;

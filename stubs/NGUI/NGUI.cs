@@ -22,31 +22,24 @@ public class UISprite : MonoBehaviour
 public class UIButton : MonoBehaviour { }
 public class UIButtonKeys : MonoBehaviour { }
 
-public class UIPopupList : MonoBehaviour
+// The popup list and the toggle: a value that reports its changes.
+public class ValueWidget<T> : MonoBehaviour
+{
+    public Action onChange;
+    T current;
+
+    public T value
+    {
+        get => current;
+        set { if (!Equals(current, value)) { current = value; onChange?.Invoke(); } }
+    }
+
+    protected void Start() => onChange?.Invoke();
+}
+
+public class UIPopupList : ValueWidget<string>
 {
     public List<string> items = new List<string>();
-    public Action onChange;
-    string selection;
-
-    public string value
-    {
-        get => selection;
-        set { if (selection != value) { selection = value; onChange?.Invoke(); } }
-    }
-
-    void Start() => onChange?.Invoke();
 }
 
-public class UIToggle : MonoBehaviour
-{
-    public Action onChange;
-    bool state;
-
-    public bool value
-    {
-        get => state;
-        set { if (state != value) { state = value; onChange?.Invoke(); } }
-    }
-
-    void Start() => onChange?.Invoke();
-}
+public class UIToggle : ValueWidget<bool> { }

@@ -9,7 +9,7 @@ namespace UnityEngine
         public Matrix4x4 projectionMatrix;
         public RenderTexture targetTexture;
         public CameraClearFlags clearFlags;
-        public Color backgroundColor;
+        public Color backgroundColor = new Color(0, 0, 0, 1);
     }
 
     public class Texture : Object { }
