@@ -95,8 +95,9 @@ public static class Scenes
         StereoscopicCameraController view = Add<StereoscopicCameraController>("View");
         view.stereoscopic = CurrentSettings.controlMode == 4;
         (view.standardCamera, view.stereoscopicCamera) = (Inactive("StandardCamera"), Inactive("StereoscopicCamera"));
-        view.stereoscopicCamera.AddComponent<Stereoscopic>().uiQuad = Add<MeshRenderer>("UIQuad");
-        view.stereoscopicCamera.GetComponent<Stereoscopic>().uiQuad.material = new Material();
+        MeshRenderer quad = Add<MeshRenderer>("UIQuad");
+        quad.material = new Material();
+        view.stereoscopicCamera.AddComponent<Stereoscopic>().uiQuad = quad;
         (view.uiCamera, view.targetTexture) = (Add<Camera>("UICamera"), new RenderTexture());
     }
 

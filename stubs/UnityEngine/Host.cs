@@ -31,6 +31,7 @@ namespace UnityEngine
             PlayerPrefs.ints.Clear();
             Time.time = 0;
             level = pending = null;
+            operation = null;
             quit = false;
             PhoneActivity.current = new PhoneActivity();
         }
