@@ -110,7 +110,7 @@ public class AircraftInputManager : MonoBehaviour
         {
             toggleLightController.toggleLight();
         }
-        if (Input.GetKeyUp(restart) || (arcade != null && arcade.getButton("C")))
+        if (Input.GetKeyUp(restart) || (arcade != null && arcade.getButtonUp("C")))
         {
             toggleLightController.restart();
         }

@@ -145,8 +145,8 @@ public class BeeSensor : MonoBehaviour {
 
     private void updateCameraProjection()
     {
-        leftEye.projectionMatrix = setProjectionMatrix(false, leftEye);
-        rightEye.projectionMatrix = setProjectionMatrix(true, rightEye);
+        leftEye.projectionMatrix = setProjectionMatrix(true, leftEye);
+        rightEye.projectionMatrix = setProjectionMatrix(false, rightEye);
         // Refer to neck
         leftEye.gameObject.transform.localPosition = new Vector3(-((float)interpupillary / 1000) / 2, eye2Neck, 0);
         rightEye.gameObject.transform.localPosition = new Vector3((((float)interpupillary / 1000)) / 2, eye2Neck, 0);

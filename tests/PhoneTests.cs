@@ -24,8 +24,8 @@ public class PhoneTests : SceneTest
         Near(new Vector3(0.0325f, 0.1f, 0), right.transform.localPosition);
         Assert.Equal(1.73205, left.projectionMatrix[0, 0], 3);
         Assert.Equal(1.73205, right.projectionMatrix[1, 1], 3);
-        Assert.Equal(-0.05629, left.projectionMatrix[0, 2], 3);
-        Assert.Equal(0.05629, right.projectionMatrix[0, 2], 3);
+        Assert.Equal(0.05629, left.projectionMatrix[0, 2], 3);
+        Assert.Equal(-0.05629, right.projectionMatrix[0, 2], 3);
         Assert.Equal(-1.0006, left.projectionMatrix[2, 2], 3);
         Assert.Equal(-0.60018, left.projectionMatrix[2, 3], 3);
         Assert.Equal(-1f, left.projectionMatrix[3, 2]);
