@@ -149,37 +149,34 @@ public class BeeSensor : MonoBehaviour {
         rightEye.projectionMatrix = setProjectionMatrix(false, rightEye);
         // Refer to neck
         leftEye.gameObject.transform.localPosition = new Vector3(-((float)interpupillary / 1000) / 2, eye2Neck, 0);
-        rightEye.gameObject.transform.localPosition = new Vector3((((float)interpupillary / 1000)) / 2, eye2Neck, 0);
+        rightEye.gameObject.transform.localPosition = new Vector3(((float)interpupillary / 1000) / 2, eye2Neck, 0);
     }
 
     private Matrix4x4 setProjectionMatrix(bool isLeftCam, Camera camera)
     {
         float left, right;
         float top;
-       
-        float top2;
         float aspect = camera.aspect;
         float fov = camera.fieldOfView / 180 * Mathf.PI;
         float nearClip = camera.nearClipPlane;
         // This is the half-height of the frustum at the near plane. For example, 60° and near 0.3
         // give 0.3·tan 30° ≈ 0.173.
-        top2 = nearClip * Mathf.Tan(fov * 0.5f);
+        top = nearClip * Mathf.Tan(fov * 0.5f);
         // Offset Projection
-        top = camera.nearClipPlane;
         if (isLeftCam)
         {
             // Both bounds shift by the same amount, so the width stays the same and only the
             // centre moves. With interaxial 65 and near 0.3, the shift is 0.0325·0.3 ≈ 0.00975.
-            left = -aspect * top2 + ((float)interaxial / 2000) * top;
-            right = aspect * top2 + ((float)interaxial / 2000) * top;
+            left = -aspect * top + ((float)interaxial / 2000) * nearClip;
+            right = aspect * top + ((float)interaxial / 2000) * nearClip;
         }
         else
         {
-            left = -aspect * top2 - ((float)interaxial / 2000) * top;
-            right = aspect * top2 - ((float)interaxial / 2000) * top;
+            left = -aspect * top - ((float)interaxial / 2000) * nearClip;
+            right = aspect * top - ((float)interaxial / 2000) * nearClip;
         }
         // Return the projection matrix
-        return PerspectiveOffCenter(left, right, -top2, top2, camera.nearClipPlane, camera.farClipPlane);
+        return PerspectiveOffCenter(left, right, -top, top, nearClip, camera.farClipPlane);
     }
     
     /// <summary>
