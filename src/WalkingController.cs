@@ -63,6 +63,6 @@ public class WalkingController : MonoBehaviour {
         // cos 60° = 0.5 of the speed.
         Vector3 forward = currentCamera.transform.rotation * Vector3.forward;
         Rigidbody rigidbody = GetComponent<Rigidbody>();
-        GetComponent<Rigidbody>().MovePosition(rigidbody.position + new Vector3(forward.x, 0, forward.z) * speed * Time.deltaTime);
+        rigidbody.MovePosition(rigidbody.position + new Vector3(forward.x, 0, forward.z) * speed * Time.deltaTime);
     }
 }
